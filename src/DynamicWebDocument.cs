@@ -45,6 +45,8 @@ namespace BookingOnlineFormMaker
 
 
             document = new HtmlDocument();
+            // Keep names in their original case, so that a placeholder inside a tag matches on save.
+            document.OptionOutputOriginalCase = true;
             document.LoadHtml(fileOrWebStringContent);
 
             if(document.DocumentNode != null)
