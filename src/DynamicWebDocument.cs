@@ -9,8 +9,8 @@ namespace BookingOnlineFormMaker
     {
         private bool valid;
         private HtmlDocument document;
-        private string code = "____9KSLM3N4fS";
-        private List<string> dlist = new List<string>();
+        private string placeholder = "____9KSLM3N4fS";
+        private List<string> codeBlocks = new List<string>();
 
 
         public DynamicWebDocument(string uri)
@@ -24,7 +24,7 @@ namespace BookingOnlineFormMaker
             int index = -1;
             while(sp > -1)
             {
-                // Extract php code and store it in the dlist.
+                // Extract php code and store it in codeBlocks.
                 index++;
                 int ep = fileOrWebStringContent.IndexOf("?>", sp);
                 // A "<?" with no closing "?>" takes everything up to the end of the content as one
@@ -33,10 +33,10 @@ namespace BookingOnlineFormMaker
                 int len = ep - sp;
 
                 string phpCode = fileOrWebStringContent.Substring(sp, len);
-                dlist.Add(phpCode);
+                codeBlocks.Add(phpCode);
 
                 // Replace the substring with a special pattern.
-                fileOrWebStringContent = fileOrWebStringContent.Replace(phpCode, code + "_" + index.ToString());
+                fileOrWebStringContent = fileOrWebStringContent.Replace(phpCode, placeholder + "_" + index.ToString());
 
                 // Searching again from the start is possible because the placeholder never
                 // contains "<?".
@@ -80,9 +80,9 @@ namespace BookingOnlineFormMaker
 
             // Restore from the highest index down, because a placeholder such as "_1" is a prefix
             // of "_10" and would otherwise match inside it.
-            for(int i = dlist.Count - 1; i >= 0; i--)
+            for(int i = codeBlocks.Count - 1; i >= 0; i--)
             {
-                content = content.Replace(code + "_" + i.ToString(), dlist[i]);
+                content = content.Replace(placeholder + "_" + i.ToString(), codeBlocks[i]);
             }
 
             File.WriteAllText(filePath, content);
