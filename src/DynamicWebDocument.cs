@@ -13,9 +13,9 @@ namespace BookingOnlineFormMaker
         private List<string> codeBlocks = new List<string>();
 
 
-        public DynamicWebDocument(string uri)
+        public DynamicWebDocument(string filePath)
         {
-            StreamReader sr = new StreamReader(uri);
+            StreamReader sr = new StreamReader(filePath);
             string fileOrWebStringContent = sr.ReadToEnd();
             sr.Close();
 
