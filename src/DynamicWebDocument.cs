@@ -30,9 +30,8 @@ namespace BookingOnlineFormMaker
                 // A "<?" with no closing "?>" takes everything up to the end of the content as one
                 // block.
                 ep = ep < 0 ? fileOrWebStringContent.Length : ep + 2;
-                int len = ep - sp;
 
-                string phpCode = fileOrWebStringContent.Substring(sp, len);
+                string phpCode = fileOrWebStringContent.Substring(sp, ep - sp);
                 codeBlocks.Add(phpCode);
 
                 // Replace the substring with a special pattern.
